@@ -9,6 +9,7 @@ public class CupSpawner : MonoBehaviour {
 	
 	void Start () {
 		myStart = 1;
+		cupSpeed = 4.5f;
 	}
 	void Update () {
 		if(myStart == 1 && PlayerControls.gameBegan == true){
