@@ -7,12 +7,12 @@ public class BallScript : MonoBehaviour {
 	public string myColor;
 	int myBallValue = 1;
 	
-	void OnCollisionStay (Collision Ball){
-		if(Ball.collider.tag == "Finish" && myBallValue == 1){
+	void OnCollisionStay (Collision collision){
+		if(collision.collider.tag == "Finish" && myBallValue == 1){
 			myBallValue --;
 			StartCoroutine(Destruct());
 		}
-		if(Ball.collider.tag == "Death" && myBallValue == 1){
+		if(collision.collider.tag == "Death" && myBallValue == 1){
 			myBallValue --;
 			StartCoroutine(Death());
 		}
